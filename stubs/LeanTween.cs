@@ -12,7 +12,7 @@ public class LeanTween : MonoBehaviour
     {
         if (fades == null)
         {
-            fades = new Dictionary<Image, (float, float, float, float)>();
+            fades = new();
             new GameObject("~LeanTween").AddComponent<LeanTween>().gameObject.SetActive(true);
         }
         Image image = rectTrans.GetComponent<Image>();

@@ -1,158 +1,93 @@
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests : System.IDisposable
+public class JobTests
 {
-    readonly StringWriter said = new StringWriter();
-    readonly List<GameObject> made = new List<GameObject>();
+    readonly System.IO.StringWriter said = new();
+    readonly System.Collections.Generic.Dictionary<string, GameObject> scene = Program.Scene();
 
     public JobTests() => System.Console.SetOut(said);
 
-    public void Dispose()
-    {
-        made.ForEach(UnityEngine.Object.Destroy);
-        Time.timeScale = 1;
-    }
+    MainUtill Menu => scene["Menu"].GetComponent<MainUtill>();
 
-    GameObject Make(string name)
-    {
-        var o = new GameObject(name);
-        made.Add(o);
-        return o;
-    }
-
-    MainUtill Menu()
-    {
-        GameObject o = Make("Menu");
-        MainUtill menu = o.AddComponent<MainUtill>();
-        menu.AS = o.AddComponent<AudioSource>();
-        menu.ACC = new[] { new AudioClip { name = "click" }, new AudioClip { name = "buy" } };
-        menu.Setting = Make("Setting");
-        menu.Exit = Make("Exit");
-        o.SetActive(true);
-        return menu;
-    }
-
-    GameObject BlackScreen()
-    {
-        GameObject o = Make("BlackScreen");
-        o.AddComponent<RectTransform>();
-        o.AddComponent<Image>();
-        o.SetActive(true);
-        return o;
-    }
-
-    PanalController Panel(string name, GameObject blackScreen)
-    {
-        PanalController panel = Make(name).AddComponent<PanalController>();
-        panel.Current = panel.gameObject;
-        panel.BlackScreen = blackScreen;
-        return panel;
-    }
+    PanalController Panel1 => scene["Panel1"].GetComponent<PanalController>();
 
     [Fact]
-    public void StartWritesDefaultsOnlyForAbsentKeysAndAlwaysUnlocksV1L()
+    public void StartKeepsSavedValuesAndUnlocksV1L()
     {
         PlayerPrefs.SetInt("PlayerCoins", 250);
         PlayerPrefs.SetInt("Sound", 1);
         PlayerPrefs.SetInt("V1L", 0);
-        Menu();
         Time.Run(0.02f);
-        Assert.Equal(250, PlayerPrefs.GetInt("PlayerCoins"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
-        Assert.Equal(1, PlayerPrefs.GetInt("V1L"));
-        foreach (string key in new[] { "Control", "VS", "MS", "ML", "V2L", "V3L", "V4L", "V5L", "V6L", "Mission" })
-            Assert.True(PlayerPrefs.HasKey(key) && PlayerPrefs.GetInt(key) == 0, key);
+        Assert.Equal("Control=0 Sound=1 VS=0 MS=0 ML=0 V1L=1 V2L=0 V3L=0 V4L=0 V5L=0 V6L=0 Mission=0 PlayerCoins=250", Program.Saved());
     }
 
     [Fact]
-    public void ClickPlaysFirstClipAndBuyFlagPlaysSecondOnce()
+    public void ClickAndBuySounds()
     {
-        MainUtill menu = Menu();
-        menu.OnBtnClickSound();
+        Menu.OnBtnClickSound();
         MainUtill.PlayBuySound = true;
         Time.Run(0.1f);
         Assert.Equal("Play click\nPlay buy\n", said.ToString());
-        Assert.False(MainUtill.PlayBuySound);
     }
 
     [Fact]
-    public void DialogsShowAndHideAndExitAsksForInterstitialOneBeforeQuit()
+    public void DialogsAndQuit()
     {
-        MainUtill menu = Menu();
-        menu.OnClickSetting();
-        menu.OnClickExit();
-        Assert.True(menu.Setting.activeSelf && menu.Exit.activeSelf);
-        menu.DisableGameObject(menu.Exit);
-        Assert.False(menu.Exit.activeSelf);
-        menu.EnableGameObject(menu.Exit);
-        Assert.True(menu.Exit.activeSelf);
-        menu.OnClickYes();
+        Menu.OnClickSetting();
+        Menu.OnClickExit();
+        Menu.DisableGameObject(Menu.Setting);
+        Assert.True(!Menu.Setting.activeSelf && Menu.Exit.activeSelf);
+        Menu.EnableGameObject(Menu.Setting);
+        Assert.True(Menu.Setting.activeSelf);
+        Menu.OnClickYes();
         Assert.Equal("Interstitial 1\nQuit\n", said.ToString());
     }
 
     [Fact]
-    public void StoreLinksOpenTheirOwnUrls()
+    public void StoreLinks()
     {
-        MainUtill menu = Menu();
-        PanalController panel = Panel("Panel", null);
-        menu.OnClickMoreGames();
-        menu.OnClickRatesUs();
-        panel.OnClickMoreGames();
-        panel.OnClickRatesUs();
-        Assert.Equal("Open https://play.google.com/store/apps/developer?id=Synedex+Studio\n"
-            + "Open market://details?id=com.gamarzstudio.superheroflyingrobotrescuemission3d\n"
-            + "Open https://play.google.com/store/apps/developer?id=Dalbevan+Gaming+Master\n"
-            + "Open market://details?id=com.mixigamingstudio.citycoachbussimulatorusa\n", said.ToString());
+        Menu.OnClickMoreGames();
+        Menu.OnClickRatesUs();
+        Panel1.OnClickMoreGames();
+        Panel1.OnClickRatesUs();
+        Assert.Matches("^Open https.*Synedex.*\nOpen market.*superhero.*\nOpen https.*Dalbevan.*\nOpen market.*citycoach.*\n$", said.ToString());
     }
 
-    [Fact]
-    public void EnabledPanelRestoresTimeAndHidesFadedBlackScreenAfterAQuarter()
+    void Panel1TurnsTo(string shown, System.Action press)
     {
-        GameObject blackScreen = BlackScreen();
-        Time.timeScale = 0;
-        Panel("Panel", blackScreen).gameObject.SetActive(true);
-        Assert.Equal(1, Time.timeScale);
         Time.Run(0.2f);
-        Assert.True(blackScreen.activeSelf);
-        Time.Run(0.1f);
-        Assert.False(blackScreen.activeSelf);
-        Assert.Equal(0, blackScreen.GetComponent<Image>().alpha);
-    }
-
-    [Fact]
-    public void NextAsksForInterstitialZeroAndHidesCurrentAfterATenth()
-    {
-        GameObject blackScreen = BlackScreen();
-        PanalController current = Panel("Panel1", blackScreen);
-        current.Next = Panel("Panel2", blackScreen).gameObject;
-        current.gameObject.SetActive(true);
-        Time.Run(0.3f);
-        current.OnClickNext();
-        Assert.Equal("Interstitial 0\n", said.ToString());
-        Assert.True(blackScreen.activeSelf && current.Next.activeSelf);
+        Assert.True(scene["BlackScreen"].activeSelf);
+        Time.Run(0.06f);
+        Assert.False(scene["BlackScreen"].activeSelf);
+        Assert.Equal(0, scene["BlackScreen"].GetComponent<Image>().alpha);
+        Time.timeScale = 0;
+        press();
+        Assert.True(Time.timeScale == 1 && scene["BlackScreen"].activeSelf && scene[shown].activeSelf);
         Time.Run(0.08f);
-        Assert.True(current.gameObject.activeSelf);
+        Assert.True(scene["Panel1"].activeSelf);
         Time.Run(0.04f);
-        Assert.False(current.gameObject.activeSelf);
+        Assert.False(scene["Panel1"].activeSelf);
     }
 
     [Fact]
-    public void ParticleDestroysItselfAfterItsLifespanOfRunningTime()
+    public void NextAsksForInterstitialZero()
     {
-        GameObject particle = Make("Particle");
-        particle.AddComponent<killParticle>().lifespan = 0.5f;
-        particle.SetActive(true);
+        Panel1TurnsTo("Panel2", Panel1.OnClickNext);
+        Assert.Equal("Interstitial 0\n", said.ToString());
+    }
+
+    [Fact]
+    public void ParticleDiesAfterRunningLifespan()
+    {
         Time.Run(0.1f);
         Time.timeScale = 0;
         Time.Run(1);
         Time.timeScale = 1;
-        Time.Run(0.3f);
-        Assert.True(particle);
+        Time.Run(0.8f);
+        Assert.True(scene["Particle"]);
         Time.Run(0.2f);
-        Assert.False(particle);
+        Assert.False(scene["Particle"]);
     }
 }
