@@ -60,8 +60,10 @@ public class PanalController : MonoBehaviour
 
     public void OnClickBack()
     {
-
-        
+        BlackScreen.SetActive(true);
+        LeanTween.alpha(BlackScreen.GetComponent<RectTransform>(), 255, 0.25f);
+        Back.SetActive(true);
+        Invoke("DisableCurrent", 0.1f);
     }
 
     public void OnClickExit()

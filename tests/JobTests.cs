@@ -79,6 +79,9 @@ public class JobTests
     }
 
     [Fact]
+    public void BackShowsBackPanel() => Panel1TurnsTo("Panel3", Panel1.OnClickBack);
+
+    [Fact]
     public void ParticleDiesAfterRunningLifespan()
     {
         Time.Run(0.1f);
