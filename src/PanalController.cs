@@ -43,7 +43,7 @@ public class PanalController : MonoBehaviour
         ConsoliAds.Instance.ShowInterstitial(0);
 
         BlackScreen.SetActive(true);
-        LeanTween.alpha(BlackScreen.GetComponent<RectTransform>(), 255, 0.25f);
+        LeanTween.alpha(BlackScreen.GetComponent<RectTransform>(), 1, 0.25f);
 
         Next.SetActive(true);
 
@@ -61,7 +61,7 @@ public class PanalController : MonoBehaviour
     public void OnClickBack()
     {
         BlackScreen.SetActive(true);
-        LeanTween.alpha(BlackScreen.GetComponent<RectTransform>(), 255, 0.25f);
+        LeanTween.alpha(BlackScreen.GetComponent<RectTransform>(), 1, 0.25f);
         Back.SetActive(true);
         Invoke("DisableCurrent", 0.1f);
     }
