@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class MenuTests
 {
     readonly System.IO.StringWriter said = new();
     readonly System.Collections.Generic.Dictionary<string, GameObject> scene = Program.Scene();
 
-    public JobTests() => System.Console.SetOut(said);
+    public MenuTests() => System.Console.SetOut(said);
 
     MainUtill Menu => scene["Menu"].GetComponent<MainUtill>();
 
